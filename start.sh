@@ -8,7 +8,7 @@ FCGI_PORT=${FCGI_PORT:-9000}
 dotnet build src --nologo -v q
 run=$(mktemp -d)
 sed -e "s|@RUN@|$run|g" -e "s|@PORT@|$PORT|g" -e "s|@FCGI_PORT@|$FCGI_PORT|g" -e "s|@SITE@|$PWD/src|g" nginx.conf > "$run/nginx.conf"
-trap 'kill $(jobs -p) 2>/dev/null; rm -rf "$run"' EXIT
+trap 'kill $(jobs -p) 2>/dev/null; wait; rm -rf "$run"' EXIT
 trap 'exit 1' INT TERM
 fastcgi-mono-server4 /applications=/:"$PWD/src" /socket=tcp:127.0.0.1:"$FCGI_PORT" &
 nginx -c "$run/nginx.conf" -e "$run/error.log" &

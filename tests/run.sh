@@ -9,7 +9,7 @@ for x in s: x.bind(("127.0.0.1", 0))
 print(*(x.getsockname()[1] for x in s))')
 export PORT FCGI_PORT
 ./start.sh &
-trap 'kill $!' EXIT
+trap 'kill $!; wait' EXIT
 url=http://127.0.0.1:$PORT/Default.aspx
 for _ in $(seq 120); do curl -sf -o /dev/null "$url" && break; sleep 1; done
 SITE_URL=$url dotnet test tests
