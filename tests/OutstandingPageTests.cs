@@ -46,13 +46,13 @@ public class OutstandingPageTests
             return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
         }
 
-        // Posts back with __EVENTTARGET set to the control with this ID (or the grid itself);
+        // Posts back with __EVENTTARGET set to the control with this ID;
         // "changes" sets form fields first, by control ID.
         public async Task<Page> Post(string target, string argument = "", params (string id, string value)[] changes)
         {
             var fields = Fields();
             foreach (var (id, value) in changes) fields[Name(id)] = value;
-            fields["__EVENTTARGET"] = target == "grdViewOutstanding" ? target : Name(target);
+            fields["__EVENTTARGET"] = Name(target);
             fields["__EVENTARGUMENT"] = argument;
             var response = await Client.PostAsync(Url, new FormUrlEncodedContent(fields));
             var html = await response.Content.ReadAsStringAsync();
