@@ -36,9 +36,9 @@ namespace GridViewWithFilter.UI
             {
                 Outstanding O = new Outstanding();
                 List<Outstanding> lstOutstandingOrder = new List<Outstanding>();
-                lstOutstandingOrder = O.GetOutstanding();
-                // RegDate is highlighted on first load, though the list keeps the order
-                // GetOutstanding returns.
+                lstOutstandingOrder = O.GetOutstanding().OrderBy(x => x.RegDate).ToList<Outstanding>();
+                // RegDate is highlighted with the up arrow on first load, as the list is sorted
+                // ascending by it.
                 ViewState["columnNameO"] = "RegDate";
                 grdViewOutstanding.DataSource = lstOutstandingOrder;
                 grdViewOutstanding.DataBind();

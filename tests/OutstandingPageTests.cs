@@ -76,10 +76,10 @@ public class OutstandingPageTests
     }
 
     [Fact]
-    public async Task Open_ShowsTheFirstPageInListOrder_WithRegDateHighlighted()
+    public async Task Open_ShowsTheFirstPageInRegDateOrder_WithRegDateHighlighted()
     {
         var page = await Page.Open();
-        Assert.Equal(new[] { "CocaCola", "BubbleGum", "Coffee", "Sugar", "Milk" }, page.Items);
+        Assert.Equal(new[] { "CocaCola", "Coffee", "Sugar", "Milk", "Green Tea" }, page.Items);
         Assert.Equal(("RegDate", "up"), page.Highlighted());
     }
 
@@ -102,7 +102,7 @@ public class OutstandingPageTests
     public async Task Page_ShowsTheRemainingRows_InTheCurrentOrder()
     {
         var page = await Page.Open();
-        Assert.Equal(new[] { "Green Tea", "Biscuit", "Wrap" }, (await page.Post("grdViewOutstanding", "Page$2")).Items);
+        Assert.Equal(new[] { "BubbleGum", "Biscuit", "Wrap" }, (await page.Post("grdViewOutstanding", "Page$2")).Items);
 
         page = await (await page.Post("lnkItem")).Post("grdViewOutstanding", "Page$2");
         Assert.Equal(new[] { "CocaCola", "BubbleGum", "Biscuit" }, page.Items);
@@ -125,7 +125,7 @@ public class OutstandingPageTests
     public async Task Filter_Number_UsesTheChosenComparison_AndCombinesWithOtherFilters()
     {
         var page = await (await Page.Open()).Filter("txtQty", "2300", ("ddlFilterTypeQty", ">="));
-        Assert.Equal(new[] { "BubbleGum", "Coffee", "Sugar", "Milk" }, page.Items);
+        Assert.Equal(new[] { "Coffee", "Sugar", "Milk", "BubbleGum" }, page.Items);
 
         page = await page.Filter("txtLocation", "nz");
         Assert.Equal(new[] { "Sugar", "Milk" }, page.Items);
