@@ -315,15 +315,15 @@ namespace GridViewWithFilter.UI
                     TextBox txtBox = (TextBox)sender;
                     if (txtBox.ID == "txtItem")
                     {
-                        // Text filters trim and upper-case the input, and the upper-cased value is
-                        // what is saved and shown again.
-                        lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Item.Contains(txtBox.Text.Trim().ToUpper())).ToList<Outstanding>();
+                        // Text filters trim and upper-case the input and look for it in the upper-cased
+                        // column, and the upper-cased value is what is saved and shown again.
+                        lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Item.ToUpper().Contains(txtBox.Text.Trim().ToUpper())).ToList<Outstanding>();
                         ViewState["OItemNo"] = txtBox.Text.Trim().ToUpper();
                     }
 
                     else if (txtBox.ID == "txtOrder")
                     {
-                        lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Order.Contains(txtBox.Text.Trim().ToUpper())).ToList<Outstanding>();
+                        lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Order.ToUpper().Contains(txtBox.Text.Trim().ToUpper())).ToList<Outstanding>();
                         ViewState["OOrder"] = txtBox.Text.Trim().ToUpper();
 
 
@@ -405,7 +405,7 @@ namespace GridViewWithFilter.UI
                     }
                     else if (txtBox.ID == "txtToLocation")
                     {
-                        lstoutstandingOrder = lstoutstandingOrder.Where(x => x.ToLocation.Contains(txtBox.Text.Trim().ToUpper())).ToList<Outstanding>();
+                        lstoutstandingOrder = lstoutstandingOrder.Where(x => x.ToLocation.ToUpper().Contains(txtBox.Text.Trim().ToUpper())).ToList<Outstanding>();
                         ViewState["OToLocation"] = txtBox.Text.Trim().ToUpper();
 
                     }
@@ -447,7 +447,7 @@ namespace GridViewWithFilter.UI
 
                     else if (txtBox.ID == "txtLocation")
                     {
-                        lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Location.Contains(txtBox.Text.Trim().ToUpper())).ToList<Outstanding>();
+                        lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Location.ToUpper().Contains(txtBox.Text.Trim().ToUpper())).ToList<Outstanding>();
                         ViewState["OLocation"] = txtBox.Text.Trim().ToUpper();
 
                     }

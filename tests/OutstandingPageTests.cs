@@ -109,10 +109,10 @@ public class OutstandingPageTests
     }
 
     [Fact]
-    public async Task Filter_Text_KeepsRowsContainingTheUpperCasedText_AndKeepsTheHeaderWhenNothingMatches()
+    public async Task Filter_Text_KeepsRowsContainingTheTextInAnyCase_AndKeepsTheHeaderWhenNothingMatches()
     {
         var page = await (await Page.Open()).Filter("txtItem", " c ");
-        Assert.Equal(new[] { "CocaCola", "Coffee" }, page.Items);
+        Assert.Equal(new[] { "CocaCola", "Coffee", "Biscuit" }, page.Items);
         Assert.Equal("C", page.Value("txtItem"));
 
         page = await page.Filter("txtOrder", "999");
