@@ -331,35 +331,35 @@ namespace GridViewWithFilter.UI
                     else if (txtBox.ID == "txtLine")
                     {
                         // The comparison comes from the dropdown beside the box. A value other
-                        // than the five handled leaves the list unfiltered, but the choice is
-                        // still saved.
+                        // than the five handled, or text that is not a whole number such as an
+                        // emptied box, leaves the list unfiltered, but the choice is still saved.
                         string search = ((DropDownList)grdViewOutstanding.HeaderRow.FindControl("ddlFilterTypeLine")).SelectedItem.Value;
+                        int value;
+                        bool isNumber = int.TryParse(txtBox.Text.Trim(), out value);
 
                         if (search == "=")
                         {
-                            // Convert.ToInt32 throws FormatException for non-numeric text and
-                            // returns 0 for null. The value is converted again for every row.
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Line == Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Line == value).ToList<Outstanding>();
 
                         }
                         else if (search == ">")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Line > Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Line > value).ToList<Outstanding>();
 
                         }
                         else if (search == ">=")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Line >= Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Line >= value).ToList<Outstanding>();
 
                         }
                         else if (search == "<")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Line < Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Line < value).ToList<Outstanding>();
 
                         }
                         else if (search == "<=")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Line <= Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Line <= value).ToList<Outstanding>();
 
                         }
                         ViewState["OFilterLine"] = search;
@@ -372,31 +372,33 @@ namespace GridViewWithFilter.UI
                         // Status uses the same five comparisons as Line, with the value taken from
                         // its own dropdown.
                         string search = ((DropDownList)grdViewOutstanding.HeaderRow.FindControl("ddlFilterTypeStatus")).SelectedItem.Value;
+                        int value;
+                        bool isNumber = int.TryParse(txtBox.Text.Trim(), out value);
 
 
                         if (search == "=")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Status == Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Status == value).ToList<Outstanding>();
 
                         }
                         else if (search == ">")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Status > Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Status > value).ToList<Outstanding>();
 
                         }
                         else if (search == ">=")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Status >= Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Status >= value).ToList<Outstanding>();
 
                         }
                         else if (search == "<")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Status < Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Status < value).ToList<Outstanding>();
 
                         }
                         else if (search == "<=")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Status <= Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Status <= value).ToList<Outstanding>();
 
                         }
                         ViewState["OFilterStatus"] = search;
@@ -411,33 +413,35 @@ namespace GridViewWithFilter.UI
                     }
                     else if (txtBox.ID == "txtQty")
                     {
-                        // The quantity is parsed as an int and widened to decimal for the
-                        // comparison, so input such as "2.5" throws instead of matching.
+                        // The quantity is parsed as a decimal, so input such as "2.5" is compared
+                        // as it is.
                         string search = ((DropDownList)grdViewOutstanding.HeaderRow.FindControl("ddlFilterTypeQty")).SelectedItem.Value;
+                        decimal value;
+                        bool isNumber = decimal.TryParse(txtBox.Text.Trim(), out value);
 
                         if (search == "=")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Qty == Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Qty == value).ToList<Outstanding>();
 
                         }
                         else if (search == ">")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Qty > Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Qty > value).ToList<Outstanding>();
 
                         }
                         else if (search == ">=")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Qty >= Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Qty >= value).ToList<Outstanding>();
 
                         }
                         else if (search == "<")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Qty < Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Qty < value).ToList<Outstanding>();
 
                         }
                         else if (search == "<=")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.Qty <= Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.Qty <= value).ToList<Outstanding>();
 
                         }
                         ViewState["OFilterQty"] = search;
@@ -454,30 +458,32 @@ namespace GridViewWithFilter.UI
                     else if (txtBox.ID == "txtAllocQty")
                     {
                         string search = ((DropDownList)grdViewOutstanding.HeaderRow.FindControl("ddlFilterTypeAllocQty")).SelectedItem.Value;
+                        decimal value;
+                        bool isNumber = decimal.TryParse(txtBox.Text.Trim(), out value);
 
                         if (search == "=")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.AllocQty == Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.AllocQty == value).ToList<Outstanding>();
 
                         }
                         else if (search == ">")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.AllocQty > Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.AllocQty > value).ToList<Outstanding>();
 
                         }
                         else if (search == ">=")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.AllocQty >= Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.AllocQty >= value).ToList<Outstanding>();
 
                         }
                         else if (search == "<")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.AllocQty < Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.AllocQty < value).ToList<Outstanding>();
 
                         }
                         else if (search == "<=")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.AllocQty <= Convert.ToInt32(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isNumber || x.AllocQty <= value).ToList<Outstanding>();
 
                         }
                         ViewState["OFilterAllocQty"] = search;
@@ -486,36 +492,39 @@ namespace GridViewWithFilter.UI
                     }
                     else if (txtBox.ID == "txtRegDate")
                     {
-                        // DateTime.Parse uses the server culture and throws on unparseable text.
+                        // The date is parsed in the server culture, and text that does not parse
+                        // leaves the list unfiltered.
                         // An "=" match needs the exact time of day, and the rows here have
                         // midnight.
                         string search = ((DropDownList)grdViewOutstanding.HeaderRow.FindControl("ddlFilterTypeRegDate")).SelectedItem.Value;
+                        DateTime value;
+                        bool isDate = DateTime.TryParse(txtBox.Text.Trim(), out value);
 
                         if (search == "=")
                         {
                             // As an example, "2014-01-10" with "=" matches the four rows
                             // registered on that date.
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.RegDate == DateTime.Parse(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isDate || x.RegDate == value).ToList<Outstanding>();
 
                         }
                         else if (search == ">")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.RegDate > DateTime.Parse(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isDate || x.RegDate > value).ToList<Outstanding>();
 
                         }
                         else if (search == ">=")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.RegDate >= DateTime.Parse(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isDate || x.RegDate >= value).ToList<Outstanding>();
 
                         }
                         else if (search == "<")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.RegDate < DateTime.Parse(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isDate || x.RegDate < value).ToList<Outstanding>();
 
                         }
                         else if (search == "<=")
                         {
-                            lstoutstandingOrder = lstoutstandingOrder.Where(x => x.RegDate <= DateTime.Parse(txtBox.Text.Trim())).ToList<Outstanding>();
+                            lstoutstandingOrder = lstoutstandingOrder.Where(x => !isDate || x.RegDate <= value).ToList<Outstanding>();
 
                         }
                         ViewState["OFilterRegDate"] = search;

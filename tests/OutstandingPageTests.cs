@@ -131,13 +131,20 @@ public class OutstandingPageTests
         Assert.Equal(new[] { "Sugar", "Milk" }, page.Items);
         Assert.Equal(">=", page.Value("ddlFilterTypeQty"));
         Assert.Equal("2300", page.Value("txtQty"));
+
+        // An emptied box leaves the rows as they are; a quantity may have decimals.
+        page = await page.Filter("txtQty", "");
+        Assert.Equal(new[] { "Sugar", "Milk" }, page.Items);
+        page = await page.Filter("txtAllocQty", "250.5", ("ddlFilterTypeAllocQty", ">"));
+        Assert.Equal(new[] { "Sugar" }, page.Items);
     }
 
     [Fact]
-    public async Task Filter_Date_MatchesTheDayWithEquals()
+    public async Task Filter_Date_MatchesTheDayWithEquals_AndAnEmptiedBoxKeepsTheRows()
     {
         var page = await (await Page.Open()).Filter("txtRegDate", "2014-01-10", ("ddlFilterTypeRegDate", "="));
         Assert.Equal(new[] { "Coffee", "Sugar", "Milk", "Green Tea" }, page.Items);
+        Assert.Equal(new[] { "Coffee", "Sugar", "Milk", "Green Tea" }, (await page.Filter("txtRegDate", "")).Items);
     }
 
     [Fact]
